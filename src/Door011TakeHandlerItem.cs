@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Door011TakeHandlerItem : MonoBehaviour
+{
+	public void OnUp()
+	{
+		base.gameObject.GetComponent<tk2dSprite>().SetSprite("Handler");
+		base.enabled = false;
+	}
+}

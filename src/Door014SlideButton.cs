@@ -1,0 +1,107 @@
+using System;
+using UnityEngine;
+
+public class Door014SlideButton : tk2dUIBaseItemControl
+{
+	public tk2dUIManager uiManager;
+	private bool isBtnActive;
+	private GameManager gameManager;
+	public RoomController controller;
+	public GameObject lowPower;
+	public GameObject particles;
+	public GameObject type;
+	private Vector3 offset = Vector3.zero;
+
+	public Door014SlideButton()
+	{
+	}
+
+	private void Start()
+	{
+		this.gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+	}
+
+	private void OnEnable()
+	{
+		if (this.uiItem)
+		{
+			this.uiItem.OnDown += new Action(this.ButtonDown);
+			this.uiItem.OnRelease += new Action(this.ButtonRelease);
+		}
+	}
+
+	private void OnDisable()
+	{
+		if (this.uiItem)
+		{
+			this.uiItem.OnDown -= new Action(this.ButtonDown);
+			this.uiItem.OnRelease -= new Action(this.ButtonRelease);
+		}
+		if (this.isBtnActive)
+		{
+			if (tk2dUIManager.Instance__NoCreate != null)
+			{
+				tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+			}
+			this.isBtnActive = false;
+		}
+	}
+
+	private void UpdateBtnPosition()
+	{
+		Vector3 a = this.CalculateNewPos();
+		a.x = base.transform.position.x;
+		a.z = base.transform.position.z;
+		base.transform.position = a;
+		if (this.uiItem.transform.localPosition.y < -1.8f)
+		{
+			this.uiItem.transform.localPosition = new Vector2(1.48f, -1.8f);
+		}
+		if (this.uiItem.transform.localPosition.y >= -1.6f)
+		{
+			AudioSource.PlayClipAtPoint(this.gameManager.sndPushToInventory, Vector3.zero);
+			this.controller.tutorialAnimator.SetInteger("State", 0);
+			LeanTween.moveLocalY(base.gameObject, -0.8f, 0.5f).setOnComplete(delegate
+			{
+				this.controller.tutorialAnimator.SetInteger("State", 6);
+				LeanTween.alpha(this.lowPower, 0f, 0.5f).setOnComplete(delegate
+				{
+					this.lowPower.SetActive(false);
+					this.particles.SetActive(true);
+					this.type.SetActive(true);
+				});
+			});
+			base.enabled = false;
+		}
+	}
+
+	private Vector3 CalculateNewPos()
+	{
+		Vector2 position = this.uiItem.Touch.position;
+		Camera uICameraForControl = tk2dUIManager.Instance.GetUICameraForControl(base.gameObject);
+		Vector3 result = uICameraForControl.ScreenToWorldPoint(new Vector3(position.x, position.y, base.transform.position.z - uICameraForControl.transform.position.z));
+		result.z = base.transform.position.z;
+		return result + this.offset;
+	}
+
+	public void ButtonDown()
+	{
+		if (!this.isBtnActive)
+		{
+			tk2dUIManager.Instance.OnInputUpdate += new Action(this.UpdateBtnPosition);
+		}
+		this.isBtnActive = true;
+		this.offset = Vector3.zero;
+		Vector3 a = this.CalculateNewPos();
+		this.offset = base.transform.position - a;
+	}
+
+	public void ButtonRelease()
+	{
+		if (this.isBtnActive)
+		{
+			tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+		}
+		this.isBtnActive = false;
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Door030Handler : MonoBehaviour {
+
+    public RoomController controller;
+    private GameManager gameManager;
+
+    public Door030Handler() {
+    }
+
+    void Start()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+    }
+
+    public void AddedHandler()
+    {
+        if (gameManager.GetDoorState() == 0)
+        {
+            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
+            if (itemName != null && itemName.name.Equals("HandlerItem"))
+            {
+                controller.tutorialAnimator.SetInteger("State", 6);
+                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                gameObject.renderer.enabled = true;
+                gameObject.GetComponent<Door030MoveHandler>().enabled = true;
+                enabled = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class Door032Board : MonoBehaviour {
+
+    public RoomController controller;
+    private GameManager gameManager;
+    public Door032controller doorController;
+
+    public Door032Board() {
+    }
+
+    void Start()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+    }
+
+    public void DeleteBoard()
+    {
+        if (gameManager.GetDoorState() == 0)
+        {
+            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
+            if (itemName != null && itemName.name.Equals("StickFullItem"))
+            {
+                controller.tutorialAnimator.SetInteger("State", 0);
+                AudioSource.PlayClipAtPoint(gameManager.sndBlow, Vector3.zero);
+                LeanTween.moveLocalY(gameObject, -1.5f, 0.5f).setOnComplete(() =>
+                {
+                    gameObject.SetActive(false);
+                    doorController.CheckBoard();
+                });
+                LeanTween.alpha(gameObject, 0, 0.4f);
+                enabled = false;
+            }
+        }
+
+    }
+}

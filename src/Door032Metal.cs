@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class Door032Metal : MonoBehaviour {
+
+    public RoomController controller;
+    private GameManager gameManager;
+    public GameObject stickMetalItem;
+    public GameObject rope;
+
+    public Door032Metal() {
+    }
+
+    void Start()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+    }
+
+    public void AddedMetalStick()
+    {
+        if (gameManager.GetDoorState() == 0)
+        {
+            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
+            if (itemName != null && itemName.name.Equals("StickItem"))
+            {
+                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                AudioSource.PlayClipAtPoint(gameManager.sndMagic, Vector3.zero);
+                stickMetalItem.SetActive(true);
+                gameObject.SetActive(false);
+                rope.collider.enabled = true;
+                controller.tutorialAnimator.SetInteger("State", 5);
+                enabled = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Door032Rope : MonoBehaviour {
+
+    public RoomController controller;
+    private GameManager gameManager;
+    public GameObject stickFullItem;
+
+    void Start()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+    }
+
+    public void AddedRope()
+    {
+        if (gameManager.GetDoorState() == 0)
+        {
+            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
+            if (itemName != null && itemName.name.Equals("Rope"))
+            {
+                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                AudioSource.PlayClipAtPoint(gameManager.sndMagic, Vector3.zero);
+                stickFullItem.SetActive(true);
+                gameObject.SetActive(false);
+                controller.tutorialAnimator.SetInteger("State", 6);
+                enabled = false;
+            }
+        }
+    }
+}

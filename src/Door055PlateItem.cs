@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Door055PlateItem : MonoBehaviour {
+
+	public void OnUp(){
+		gameObject.GetComponent<tk2dSprite>().SetSprite( "plate" );
+		enabled = false;
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Door059KeyboardButton : tk2dUIBaseItemControl {
+	
+	GameManager gameManager;
+	
+	public RoomController controller;
+
+	public KeyboardController keyboardController;
+
+	// Use this for initialization
+	void Start () {
+		gameManager = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager> ();
+	}
+	
+	void  OnEnable() {
+		if( uiItem ) {
+			uiItem.OnClick += new System.Action(Clicked); 
+		}
+	}
+	
+	void  OnDisable() {
+		if( uiItem ) {
+			uiItem.OnClick -= new System.Action(Clicked);
+		}
+	}
+
+	public void Clicked(){
+		if( gameManager.GetDoorState() == 0 ) {
+			AudioSource.PlayClipAtPoint( gameManager.sndBeep2, Vector3.zero);
+			keyboardController.ToggleKeyboard( );
+		}
+	}
+}
