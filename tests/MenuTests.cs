@@ -12,6 +12,8 @@ public class MenuTests : GameTest
 		GameObject button = Child(menu.mainMenuGroup, name, false);
 		T control = button.AddComponent<T>();
 		control.uiItem = button.AddComponent<tk2dUIItem>();
+		button.SetActive(true);
+		Wait(0.1f);
 		return control;
 	}
 
@@ -52,10 +54,8 @@ public class MenuTests : GameTest
 	{
 		MenuContinueButton button = Button<MenuContinueButton>("Continue");
 		button.menuController = menu;
-		button.gameObject.SetActive(true);
 		PlayerPrefs.SetInt("LastOpenedRoomID", 12);
 		Room("Door012");
-		Wait(0.1f);
 
 		button.uiItem.Release();
 		Wait(1f);
@@ -70,10 +70,8 @@ public class MenuTests : GameTest
 	{
 		MenuContinueButton button = Button<MenuContinueButton>("Continue");
 		button.menuController = menu;
-		button.gameObject.SetActive(true);
 		Room("Door070");
 		PlayerPrefs.SetInt("LastOpenedRoomID", 70);
-		Wait(0.1f);
 		button.uiItem.Release();
 		Wait(1f);
 		Assert.Null(GameObject.FindGameObjectWithTag("Room"));
@@ -124,8 +122,6 @@ public class MenuTests : GameTest
 	{
 		MenuLevelsButton button = Button<MenuLevelsButton>("Levels");
 		button.menuController = menu;
-		button.gameObject.SetActive(true);
-		Wait(0.1f);
 
 		button.uiItem.Release();
 		Wait(1f);
