@@ -42,62 +42,46 @@ public class LeanTween : MonoBehaviour
 	public static LTDescr alpha(GameObject gameObject, float to, float time)
 	{
 		tk2dSprite sprite = gameObject.GetComponent<tk2dSprite>();
-		float from = sprite ? sprite.color.a : to;
-		return Add(gameObject, time, ratio =>
+		return Add(gameObject, time, sprite ? sprite.color.a : to, to, a =>
 		{
 			if (sprite)
 			{
-				Color color = sprite.color;
-				color.a = Lerp(from, to, ratio);
-				sprite.color = color;
+				sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, a);
 			}
 		});
 	}
 
 	public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
 	{
-		Vector3 from = gameObject.transform.localPosition;
-		return Add(gameObject, time, ratio => gameObject.transform.localPosition = Lerp(from, to, ratio));
+		Transform transform = gameObject.transform;
+		Vector3 from = transform.localPosition;
+		return Add(gameObject, time, ratio => transform.localPosition = Lerp(from, to, ratio));
 	}
 
 	public static LTDescr moveLocalX(GameObject gameObject, float to, float time)
 	{
-		float from = gameObject.transform.localPosition.x;
-		return Add(gameObject, time, ratio =>
-		{
-			Vector3 position = gameObject.transform.localPosition;
-			position.x = Lerp(from, to, ratio);
-			gameObject.transform.localPosition = position;
-		});
+		Transform transform = gameObject.transform;
+		return Add(gameObject, time, transform.localPosition.x, to, x => transform.localPosition = new Vector3(x, transform.localPosition.y, transform.localPosition.z));
 	}
 
 	public static LTDescr moveLocalY(GameObject gameObject, float to, float time)
 	{
-		float from = gameObject.transform.localPosition.y;
-		return Add(gameObject, time, ratio =>
-		{
-			Vector3 position = gameObject.transform.localPosition;
-			position.y = Lerp(from, to, ratio);
-			gameObject.transform.localPosition = position;
-		});
+		Transform transform = gameObject.transform;
+		return Add(gameObject, time, transform.localPosition.y, to, y => transform.localPosition = new Vector3(transform.localPosition.x, y, transform.localPosition.z));
 	}
 
 	// The local z angle; a target below 0 ends at its [0, 360) twin, as the transform reads it back.
 	public static LTDescr rotateZ(GameObject gameObject, float to, float time)
 	{
-		float from = gameObject.transform.localEulerAngles.z;
-		return Add(gameObject, time, ratio =>
-		{
-			Vector3 angles = gameObject.transform.localEulerAngles;
-			angles.z = Lerp(from, to, ratio);
-			gameObject.transform.localEulerAngles = angles;
-		});
+		Transform transform = gameObject.transform;
+		return Add(gameObject, time, transform.localEulerAngles.z, to, z => transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, z));
 	}
 
 	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
 	{
-		Vector3 from = gameObject.transform.localScale;
-		return Add(gameObject, time, ratio => gameObject.transform.localScale = Lerp(from, to, ratio));
+		Transform transform = gameObject.transform;
+		Vector3 from = transform.localScale;
+		return Add(gameObject, time, ratio => transform.localScale = Lerp(from, to, ratio));
 	}
 
 	// Drops the object's tweens without running their completions.
@@ -145,6 +129,12 @@ public class LeanTween : MonoBehaviour
 		LTDescr tween = new LTDescr { gameObject = gameObject, time = time, apply = apply };
 		instance.tweens.Add(tween);
 		return tween;
+	}
+
+	// One value that goes from one number to another.
+	private static LTDescr Add(GameObject gameObject, float time, float from, float to, Action<float> set)
+	{
+		return Add(gameObject, time, ratio => set(Lerp(from, to, ratio)));
 	}
 
 	private static float Lerp(float from, float to, float ratio)
