@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), written for this project, not Unity's code:
-// position, z rotation and scale in a hierarchy. A child's position is its parent's position plus
-// its local position; angles read back in [0, 360) as in Unity.
+// position, z rotation and scale in a hierarchy. A child's position is its local position scaled and
+// turned by its parent, plus its parent's position; angles read back in [0, 360) as in Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,8 +23,20 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentTransform == null ? position3 : parentTransform.position + position3; }
-			set { position3 = parentTransform == null ? value : value - parentTransform.position; }
+			get { return parentTransform == null ? position3 : parentTransform.TransformPoint(position3); }
+			set { position3 = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
+		}
+
+		// A point of this transform's space in the world: scaled, turned about z and moved, as in Unity.
+		private Vector3 TransformPoint(Vector3 point)
+		{
+			return position + Turned(new Vector3(point.x * scale3.x, point.y * scale3.y, point.z * scale3.z), angles.z);
+		}
+
+		private Vector3 InverseTransformPoint(Vector3 point)
+		{
+			Vector3 local = Turned(point - position, -angles.z);
+			return new Vector3(local.x / scale3.x, local.y / scale3.y, local.z / scale3.z);
 		}
 
 		public Vector3 localScale
@@ -88,6 +100,13 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToArray().GetEnumerator();
+		}
+
+		private static Vector3 Turned(Vector3 value, float degrees)
+		{
+			double radians = degrees * Math.PI / 180.0;
+			float cos = (float)Math.Cos(radians), sin = (float)Math.Sin(radians);
+			return new Vector3(value.x * cos - value.y * sin, value.x * sin + value.y * cos, value.z);
 		}
 
 		private static Vector3 Wrapped(Vector3 value)
