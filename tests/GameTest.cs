@@ -152,6 +152,28 @@ public abstract class GameTest
 		Tap(item, item.Click);
 	}
 
+	// Takes the item (unless it is in the inventory already), selects it and uses it on the part.
+	protected static void Use(PickedItem item, Component part, Action handler, bool take = true)
+	{
+		if (take)
+		{
+			Click(item);
+		}
+		Click(item);
+		Tap(part, handler);
+	}
+
+	// The finger goes round the part anticlockwise through Input.mousePosition, a frame each step.
+	protected static void Turn(Component part, int frames)
+	{
+		Vector2 center = Screen(part.transform.position);
+		for (int i = 0; i < frames; i++)
+		{
+			Input.mousePosition = new Vector3(center.x + 100f * (float)Math.Cos(i * 0.5), center.y + 100f * (float)Math.Sin(i * 0.5), 0f);
+			Engine.Frame(Step);
+		}
+	}
+
 	protected static Vector2 Screen(Vector3 world)
 	{
 		Vector3 eye = Camera.main.transform.position;
@@ -177,11 +199,16 @@ public abstract class GameTest
 	// The end of a room: the door faded out, the state is Opened, the next room is saved.
 	protected void AssertDoorOpened(int nextRoom)
 	{
+		AssertDoorOpened();
+		AssertSaved(nextRoom);
+	}
+
+	protected void AssertDoorOpened()
+	{
 		GameObject door = Live(room.door.gameObject);
 		RunUntil(() => !door.activeSelf);
 		Assert.Equal(0f, door.GetComponent<tk2dSprite>().color.a);
 		Assert.Equal(GameManager.DoorState.Opened, gameManager.GetDoorState());
-		AssertSaved(nextRoom);
 	}
 
 	protected static void AssertSaved(int nextRoom)

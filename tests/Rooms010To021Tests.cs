@@ -19,9 +19,7 @@ public class Rooms010To021Tests : GameTest
 		tiger = Live(tiger);
 		torch = Live(torch);
 
-		Click(fire);
-		Click(fire);
-		Tap(tiger, tiger.Tiger);
+		Use(fire, tiger, tiger.Tiger);
 		Vector2 near = new Vector2(-3f, 0f), away = new Vector2();
 		Drag(torch, near, away, near, away, near);
 
@@ -50,13 +48,10 @@ public class Rooms010To021Tests : GameTest
 		Drag(metal, new Vector2(-0.6f, 0f));
 		RunUntil(() => !metal.gameObject.activeSelf);
 		Tap(item, item.GetComponent<Door011TakeHandlerItem>().OnUp, item.Click);
-		Click(item);
-		Tap(handler, handler.TouchHandler);
+		Use(item, handler, handler.TouchHandler, false);
 		Tap(handler, handler.TouchHandler);
 		Wait(0.6f);
-		Click(scrap);
-		Click(scrap);
-		Tap(handler, handler.TouchHandler);
+		Use(scrap, handler, handler.TouchHandler);
 
 		AssertDoorOpened(12);
 	}
@@ -72,9 +67,7 @@ public class Rooms010To021Tests : GameTest
 		knife = Live(knife);
 		rope = Live(rope);
 
-		Click(knife);
-		Click(knife);
-		Tap(rope, rope.Cut);
+		Use(knife, rope, rope.Cut);
 
 		AssertDoorOpened(13);
 		Assert.Null(gameManager.GetInventoryController().GetActiveItem());
@@ -149,13 +142,11 @@ public class Rooms010To021Tests : GameTest
 		Swipe(1.2f);
 		Wait(0.6f);
 		Tap(buttonItem, buttonItem.GetComponent<Door014ButtonItem>().OnUp, buttonItem.Click);
-		Click(buttonItem);
-		Tap(button, button.AddedButton);
+		Use(buttonItem, button, button.AddedButton, false);
 		Drag(button, new Vector2(0f, 0.3f));
 		Wait(1.1f);
 		Tap(tape, tape.GetComponent<Door014Tape>().OnUp, tape.Click);
-		Click(tape);
-		Tap(fuse, fuse.MakeFuse);
+		Use(tape, fuse, fuse.MakeFuse, false);
 		Tap(green, green.OpenThisDoor);
 
 		AssertDoorOpened(15);
@@ -301,13 +292,10 @@ public class Rooms010To021Tests : GameTest
 		Tap(snow, snow.OnDownButton);
 		Swipe(1.2f);
 		Wait(0.6f);
-		Click(axe);
-		Click(axe);
-		Tap(box, box.CrashBox);
+		Use(axe, box, box.CrashBox);
 		Wait(0.6f);
 		Tap(dynamite, dynamite.GetComponent<Door019DynamiteItem>().OnUp, dynamite.Click);
-		Click(dynamite);
-		Tap(rocks, rocks.MakeDynamite);
+		Use(dynamite, rocks, rocks.MakeDynamite, false);
 		Tap(rocks, rocks.MakeDynamite);
 
 		AssertDoorOpened(20);
@@ -335,14 +323,10 @@ public class Rooms010To021Tests : GameTest
 
 		Drag(Live(backpack), new Vector2(0.3f, 0f));
 		Wait(0.6f);
-		Click(stone);
-		Click(stone);
-		Tap(bars, bars.ShotForBars);
+		Use(stone, bars, bars.ShotForBars);
 		Assert.Same(stone, gameManager.GetInventoryController().GetActiveItem());
 		Tap(box, box.OpenBox);
-		Click(rocket);
-		Click(rocket);
-		Tap(bars, bars.ShotForBars);
+		Use(rocket, bars, bars.ShotForBars);
 
 		AssertDoorOpened(21);
 	}
@@ -385,21 +369,9 @@ public class Rooms010To021Tests : GameTest
 		Drag(cupboard, new Vector2(0f, -1.1f));
 		Drag(cupboard, new Vector2(0.7f, 0f));
 		Tap(scrap, scrap.GetComponent<Door021Scrap>().OnUp, scrap.Click);
-		Click(scrap);
-		Tap(door, door.OpenThisDoor);
+		Use(scrap, door, door.OpenThisDoor, false);
 
 		AssertDoorOpened(22);
-	}
-
-	// The finger goes round the part, a frame each step.
-	private static void Turn(Component part, int frames)
-	{
-		Vector2 center = Screen(part.transform.position);
-		for (int i = 0; i < frames; i++)
-		{
-			Input.mousePosition = new Vector3(center.x + 100f * (float)System.Math.Cos(i * 0.5), center.y + 100f * (float)System.Math.Sin(i * 0.5), 0f);
-			Engine.Frame(Step);
-		}
 	}
 
 	private static void Swipe(float seconds)

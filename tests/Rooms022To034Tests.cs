@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -24,12 +23,9 @@ public class Rooms022To034Tests : GameTest
 		slot = Live(slot);
 
 		Tap(hammer, hammerUp.OnUp, hammer.Click);
-		Click(hammer);
+		Use(hammer, box, box.TouchBox, false);
 		Tap(box, box.TouchBox);
-		Tap(box, box.TouchBox);
-		Click(lever);
-		Click(lever);
-		Tap(slot, slot.TouchLever);
+		Use(lever, slot, slot.TouchLever);
 		Tap(slot, slot.TouchLever);
 
 		AssertDoorOpened(23);
@@ -136,13 +132,10 @@ public class Rooms022To034Tests : GameTest
 		foreach (GameObject body in tors.items)
 		{
 			PickedItem item = body.GetComponent<PickedItem>();
-			Click(item);
-			Click(item);
-			Tap(tors, tors.AddedItems);
+			Use(item, tors, tors.AddedItems);
 		}
 		Tap(stand, standUp.OnUp, stand.Click);
-		Click(stand);
-		Tap(doorway, doorway.OpenThisDoor);
+		Use(stand, doorway, doorway.OpenThisDoor, false);
 
 		AssertDoorOpened(26);
 	}
@@ -241,9 +234,7 @@ public class Rooms022To034Tests : GameTest
 		{
 			Tap(keys.keyboard.transform, () => keys.PutValue(key.ToString()));
 		}
-		Click(card);
-		Click(card);
-		Tap(reader, reader.OpenThisDoor);
+		Use(card, reader, reader.OpenThisDoor);
 
 		AssertDoorOpened(29);
 	}
@@ -267,9 +258,7 @@ public class Rooms022To034Tests : GameTest
 		wall = Live(wall);
 
 		Tap(box, box.OpenBox);
-		Click(tool);
-		Click(tool);
-		Tap(wall, wall.OpenWall);
+		Use(tool, wall, wall.OpenWall);
 		Tap(wall, wall.OpenWall);
 		RunUntil(() => wall.slider.transform.localPosition.y >= 0.9f);
 		Tap(wall, wall.OpenWall);
@@ -321,16 +310,9 @@ public class Rooms022To034Tests : GameTest
 		Tap(cap, cap.OpenCap);
 		Wait(0.6f);
 		Tap(handle, handleUp.OnUp, handle.Click);
-		Click(handle);
-		Tap(handler, handler.AddedHandler);
+		Use(handle, handler, handler.AddedHandler, false);
 		Tap(handler, turn.OnDown);
-		// the finger goes round the handle anticlockwise
-		for (int angle = -80; angle < 270; angle += 10)
-		{
-			double rad = angle * Math.PI / 180.0;
-			Input.mousePosition = Screen(handler.transform.position + new Vector3((float)Math.Cos(rad), (float)Math.Sin(rad), 0f));
-			Engine.Frame(Step);
-		}
+		Turn(handler, 35);
 		// the open right leaf calls OnRelease each frame until the fading door hides it
 		Wait(3f);
 
@@ -405,12 +387,8 @@ public class Rooms022To034Tests : GameTest
 		Engine.Frame(Step);
 		Input.acceleration = Vector3.zero;
 		Wait(0.5f);
-		Click(stick);
-		Click(stick);
-		Tap(metal, metal.AddedMetalStick);
-		Click(rope);
-		Click(rope);
-		Tap(hook, hook.AddedRope);
+		Use(stick, metal, metal.AddedMetalStick);
+		Use(rope, hook, hook.AddedRope);
 		Click(fullStick);
 		Click(fullStick);
 		foreach (GameObject board in boards.board)
@@ -448,8 +426,7 @@ public class Rooms022To034Tests : GameTest
 		Tap(hatch, hatch.OpenHatch);
 		Wait(0.5f);
 		Tap(stairs, stairsUp.OnUp, stairs.Click);
-		Click(stairs);
-		Tap(hatch, hatch.OpenHatch);
+		Use(stairs, hatch, hatch.OpenHatch, false);
 
 		AssertDoorOpened(34);
 	}
@@ -469,13 +446,9 @@ public class Rooms022To034Tests : GameTest
 		oil = Live(oil);
 		lamp = Live(lamp);
 
-		Click(torch);
-		Click(torch);
-		Tap(oil, oil.TouchOil);
-		Click(torch);
-		Tap(lamp, lamp.TouchLamp);
-		Click(torch);
-		Tap(oil, oil.TouchOil);
+		Use(torch, oil, oil.TouchOil);
+		Use(torch, lamp, lamp.TouchLamp, false);
+		Use(torch, oil, oil.TouchOil, false);
 
 		AssertDoorOpened(35);
 	}

@@ -294,15 +294,4 @@ public class Rooms042To058Tests : GameTest
 
 		AssertDoorOpened(59);
 	}
-
-	// Takes the item (unless it is in the inventory already), selects it and uses it on the part.
-	private static void Use(PickedItem item, Component part, Action handler, bool take = true)
-	{
-		if (take)
-		{
-			Click(item);
-		}
-		Click(item);
-		Tap(part, handler);
-	}
 }

@@ -75,11 +75,8 @@ public class Rooms059To069Tests : GameTest
 		scrap = Live(scrap);
 
 		Tap(stoolItem, stoolItem.GetComponent<Door061StoolItem>().OnUp, stoolItem.Click);
-		Click(stoolItem);
-		Tap(Live(stool), Live(stool).AddedStool);
-		Click(scrapItem);
-		Click(scrapItem);
-		Tap(scrap, scrap.AddedScrap);
+		Use(stoolItem, Live(stool), Live(stool).AddedStool, false);
+		Use(scrapItem, scrap, scrap.AddedScrap);
 		// the scrap turns the chain by -3 degrees
 		Drag(scrap, new Vector2(0f, -0.06f));
 		Wait(0.6f);
@@ -128,14 +125,9 @@ public class Rooms059To069Tests : GameTest
 		Tap(switcher, switcher.Switch);
 		Drag(Live(box), new Vector2(-0.4f, 0f));
 		Wait(0.6f);
-		Click(knife);
-		Click(knife);
-		Tap(lamp, lamp.ClickLamp);
-		Click(knife);
-		Tap(lamp, lamp.ClickLamp);
-		Click(cabel);
-		Click(cabel);
-		Tap(lamp, wire.OnDown);
+		Use(knife, lamp, lamp.ClickLamp);
+		Use(knife, lamp, lamp.ClickLamp, false);
+		Use(cabel, lamp, wire.OnDown);
 		Input.mousePosition = Screen(wire.red.transform.position);
 		Engine.Frame(Step);
 		Tap(switcher, switcher.Switch);
@@ -174,12 +166,8 @@ public class Rooms059To069Tests : GameTest
 			Input.mousePosition += new Vector3(100f, 0f, 0f);
 			Wait(0.6f);
 		}
-		Click(water);
-		Click(water);
-		Tap(glass, glass.GetComponent<Door063Glass>().PressGlass);
-		Click(glass);
-		Click(glass);
-		Tap(Live(men), Live(men).TakeWater);
+		Use(water, glass, glass.GetComponent<Door063Glass>().PressGlass);
+		Use(glass, Live(men), Live(men).TakeWater);
 		Tap(map.mapItem.transform, map.ShowMap);
 		Wait(0.6f);
 		Tap(map, map.HideMap);
@@ -209,18 +197,12 @@ public class Rooms059To069Tests : GameTest
 		tools = Live(tools);
 		chains = Live(chains);
 
-		Click(bit);
-		Click(bit);
-		Tap(Live(glass), Live(glass).CrashGlass);
-		Click(axe);
-		Click(axe);
-		Tap(chains, chains.RemoveChaines);
+		Use(bit, Live(glass), Live(glass).CrashGlass);
+		Use(axe, chains, chains.RemoveChaines);
 		Assert.Equal(GameManager.DoorState.Static, gameManager.GetDoorState());
 		Assert.Equal(axe, gameManager.GetInventoryController().GetActiveItem());
 		Tap(Live(box), Live(box).OpenBox);
-		Click(tools);
-		Click(tools);
-		Tap(chains, chains.RemoveChaines);
+		Use(tools, chains, chains.RemoveChaines);
 
 		AssertDoorOpened(65);
 	}
@@ -254,9 +236,7 @@ public class Rooms059To069Tests : GameTest
 		mop = Live(mop);
 		Animator beggar = Live(stair).beggar;
 
-		Click(mopItem);
-		Click(mopItem);
-		Tap(Live(holder), Live(holder).ShowMop);
+		Use(mopItem, Live(holder), Live(holder).ShowMop);
 		Vector2 toChain = new Vector2(1f, 2.5f), toStair = new Vector2(-1f, 2f);
 		Drag(mop, toChain, toChain, toStair, toStair);
 
@@ -292,13 +272,7 @@ public class Rooms059To069Tests : GameTest
 		Wait(0.6f);
 		Tap(fuelCap, fuelCap.ClickFuel);
 		Tap(handler, handler.OnDown);
-		// the finger turns the handler round for 3 seconds
-		for (int step = 0; step < 30; step++)
-		{
-			double angle = step * Math.PI / 6;
-			Input.mousePosition = Screen(handler.transform.position + new Vector3((float)Math.Cos(angle), (float)Math.Sin(angle), 0f));
-			Engine.Frame(Step);
-		}
+		Turn(handler, 30);
 		Tap(Live(hatch), Live(hatch).ClosedDoor);
 
 		RunUntil(() => gameManager.GetActiveRoomId() == 67);
@@ -361,12 +335,8 @@ public class Rooms059To069Tests : GameTest
 		knife = Live(knife);
 		can = Live(can);
 
-		Click(canItem);
-		Click(canItem);
-		Tap(can, can.ClickCan);
-		Click(knife);
-		Click(knife);
-		Tap(can, can.ClickCan);
+		Use(canItem, can, can.ClickCan);
+		Use(knife, can, can.ClickCan);
 
 		AssertDoorOpened(69);
 	}
@@ -402,9 +372,7 @@ public class Rooms059To069Tests : GameTest
 
 		foreach (PickedItem board in boards)
 		{
-			Click(board);
-			Click(board);
-			Tap(bridge, bridge.ClickBridge);
+			Use(board, bridge, bridge.ClickBridge);
 		}
 		Wait(1.1f);
 		for (int i = 0; i < 5; i++)
@@ -413,10 +381,7 @@ public class Rooms059To069Tests : GameTest
 			Drag(piece, slots[i].transform.position - piece.position);
 		}
 
-		GameObject door = Live(room.door.gameObject);
-		RunUntil(() => !door.activeSelf);
-		Assert.Equal(0f, door.GetComponent<tk2dSprite>().color.a);
-		Assert.Equal(GameManager.DoorState.Opened, gameManager.GetDoorState());
+		AssertDoorOpened();
 		Assert.Equal(-1, PlayerPrefs.GetInt("LastOpenedRoomID", -1));
 	}
 }
