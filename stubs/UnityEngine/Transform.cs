@@ -27,15 +27,17 @@ namespace UnityEngine
 			set { position3 = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
 		}
 
-		// A point of this transform's space in the world: scaled, turned about z and moved, as in Unity.
+		// A point of this transform's space in the world: scaled, turned about z and moved by this
+		// transform, then by each parent, as in Unity.
 		private Vector3 TransformPoint(Vector3 point)
 		{
-			return position + Turned(new Vector3(point.x * scale3.x, point.y * scale3.y, point.z * scale3.z), angles.z);
+			Vector3 local = position3 + Turned(new Vector3(point.x * scale3.x, point.y * scale3.y, point.z * scale3.z), angles.z);
+			return parentTransform == null ? local : parentTransform.TransformPoint(local);
 		}
 
 		private Vector3 InverseTransformPoint(Vector3 point)
 		{
-			Vector3 local = Turned(point - position, -angles.z);
+			Vector3 local = Turned((parentTransform == null ? point : parentTransform.InverseTransformPoint(point)) - position3, -angles.z);
 			return new Vector3(local.x / scale3.x, local.y / scale3.y, local.z / scale3.z);
 		}
 
