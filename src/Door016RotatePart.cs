@@ -30,7 +30,7 @@ public class Door016RotatePart : MonoBehaviour
 
 			isUsed = true;
 			LeanTween.rotateZ(gameObject, posZ-90f, 0.5f).setOnComplete(()=>{
-		    	posZ = Mathf.FloorToInt(transform.localEulerAngles.z);
+		    	posZ = Mathf.RoundToInt(transform.localEulerAngles.z);
 
 				if (isWorking)
 				{
@@ -48,7 +48,7 @@ public class Door016RotatePart : MonoBehaviour
 	{
 		if (isWorking)
 		{
-			if (posZ >= 360f || posZ <= 10f)
+			if (posZ >= 350f || posZ <= 10f)
 			{
 				transform.localEulerAngles = Vector3.zero;
 				posZ = 0f;

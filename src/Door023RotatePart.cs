@@ -27,7 +27,7 @@ public class Door023RotatePart : MonoBehaviour
 			AudioSource.PlayClipAtPoint (gameManager.sndClick2, Vector3.zero);
 			isUsed = true;
 			LeanTween.rotateZ (gameObject, posZ - 90, 0.5f).setOnComplete (() => {
-				posZ = (int)Mathf.Floor (transform.localEulerAngles.z);
+				posZ = Mathf.RoundToInt (transform.localEulerAngles.z);
 				if (isWorking) {
 					CheckPosition ();
 				}
@@ -39,7 +39,7 @@ public class Door023RotatePart : MonoBehaviour
 	public void CheckPosition ()
 	{
 		if (isWorking) {
-			if (posZ >= 360 || posZ <= 10) {
+			if (posZ >= 350 || posZ <= 10) {
 				transform.localEulerAngles = Vector3.zero;
 				posZ = 0;
 			} else if (posZ >= 85 && posZ <= 105) {

@@ -197,8 +197,8 @@ public class Rooms010To021Tests : GameTest
 		Assert.Equal(0f, Live(doors).GetComponent<tk2dSprite>().color.a);
 	}
 
-	[Fact]
-	public void Room016_ThePipesTurnedRightCloseTheCircuit()
+	// Room 016's six pipes: pipe i is right after i % 3 + 1 turns from zero.
+	private Door016Field Room016()
 	{
 		Room("Door016");
 		Door016Controller pipes = Part<Door016Controller>("Pipes");
@@ -213,6 +213,13 @@ public class Rooms010To021Tests : GameTest
 			part.isWorking = true;
 			part.rightPos1 = part.rightPos2 = 270 - 90 * (i % 3);
 		}
+		return field;
+	}
+
+	[Fact]
+	public void Room016_ThePipesTurnedRightCloseTheCircuit()
+	{
+		Door016Field field = Room016();
 		Load();
 		field = Live(field);
 
@@ -226,6 +233,24 @@ public class Rooms010To021Tests : GameTest
 				Wait(0.6f);
 			}
 		}
+
+		AssertDoorOpened(17);
+	}
+
+	// The scene sets every pipe a hair below zero, read back as 359.5: each stands right at once.
+	[Fact]
+	public void Room016_PipesSetJustBelowZeroAreRight()
+	{
+		Door016Field field = Room016();
+		foreach (Door016RotatePart part in field.parts)
+		{
+			part.transform.localEulerAngles = new Vector3(0f, 0f, -0.5f);
+			part.rightPos1 = part.rightPos2 = 0;
+		}
+		Load();
+		field = Live(field);
+
+		Tap(field, field.Show);
 
 		AssertDoorOpened(17);
 	}

@@ -31,8 +31,8 @@ public class Rooms022To034Tests : GameTest
 		AssertDoorOpened(23);
 	}
 
-	[Fact]
-	public void Room023_EveryPipeTurnedRightOpensTheDoor()
+	// Room 023's eight pipes: pipe i stands at i * 90 degrees and is right after one turn.
+	private Door023Field Room023()
 	{
 		Room("Door023");
 		Door023Controller check = Part<Door023Controller>("Controller");
@@ -50,6 +50,13 @@ public class Rooms022To034Tests : GameTest
 			part.isWorking = true;
 			part.doorController = check;
 		}
+		return field;
+	}
+
+	[Fact]
+	public void Room023_EveryPipeTurnedRightOpensTheDoor()
+	{
+		Door023Field field = Room023();
 		Load();
 		field = Live(field);
 
@@ -60,6 +67,24 @@ public class Rooms022To034Tests : GameTest
 			Tap(part, part.Rotate);
 			Wait(0.5f);
 		}
+
+		AssertDoorOpened(24);
+	}
+
+	// The scene sets every pipe a hair below zero, read back as 359.5: each stands right at once.
+	[Fact]
+	public void Room023_PipesSetJustBelowZeroAreRight()
+	{
+		Door023Field field = Room023();
+		foreach (Door023RotatePart part in field.parts)
+		{
+			part.transform.localEulerAngles = new Vector3(0f, 0f, -0.5f);
+			part.rightPos1 = part.rightPos2 = 0;
+		}
+		Load();
+		field = Live(field);
+
+		Tap(field, field.Show);
 
 		AssertDoorOpened(24);
 	}

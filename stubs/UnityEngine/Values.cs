@@ -160,6 +160,11 @@ namespace UnityEngine
 			return (int)Math.Floor(f);
 		}
 
+		public static int RoundToInt(float f)
+		{
+			return (int)Math.Round(f);
+		}
+
 		public static float Sqrt(float f)
 		{
 			return (float)Math.Sqrt(f);
