@@ -27,6 +27,7 @@ public class Door030Door : MonoBehaviour {
             if (transform.localPosition.x > 2.0f)
             {
                 handlerController.OnRelease();
+                enabled = false;
             }
 
         }

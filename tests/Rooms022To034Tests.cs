@@ -338,8 +338,6 @@ public class Rooms022To034Tests : GameTest
 		Use(handle, handler, handler.AddedHandler, false);
 		Tap(handler, turn.OnDown);
 		Turn(handler, 35);
-		// the open right leaf calls OnRelease each frame until the fading door hides it
-		Wait(3f);
 
 		AssertDoorOpened(31);
 	}
