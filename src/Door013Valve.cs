@@ -19,19 +19,19 @@ public class Door013Valve : MonoBehaviour
 		switch (this.value)
 		{
 		case 1:
-			LeanTween.rotateZ(base.gameObject, base.gameObject.transform.localRotation.z - 60f, 0.3f);
+			LeanTween.rotateZ(base.gameObject, -60f, 0.3f);
 			break;
 		case 2:
-			LeanTween.rotateZ(base.gameObject, base.gameObject.transform.localRotation.z - 120f, 0.3f);
+			LeanTween.rotateZ(base.gameObject, -120f, 0.3f);
 			break;
 		case 3:
-			LeanTween.rotateZ(base.gameObject, base.gameObject.transform.localRotation.z - 180f, 0.3f);
+			LeanTween.rotateZ(base.gameObject, -180f, 0.3f);
 			break;
 		case 4:
-			LeanTween.rotateZ(base.gameObject, base.gameObject.transform.localRotation.z - 240f, 0.3f);
+			LeanTween.rotateZ(base.gameObject, -240f, 0.3f);
 			break;
 		case 5:
-			LeanTween.rotateZ(base.gameObject, base.gameObject.transform.localRotation.z - 300f, 0.3f);
+			LeanTween.rotateZ(base.gameObject, -300f, 0.3f);
 			break;
 		case 6:
 			LeanTween.rotateZ(base.gameObject, 0f, 0.3f);

@@ -31,6 +31,7 @@ public class Door019Rocks : MonoBehaviour
 			{
 				controller.tutorialAnimator.SetInteger("State", 0);
 				AudioSource.PlayClipAtPoint(gameManager.sndMatches, Vector3.zero);
+				gameObject.collider.enabled = false;
 				Invoke("OpenThisDoor", 1f);
 			}
 		}

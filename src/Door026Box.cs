@@ -22,7 +22,7 @@ public class Door026Box : MonoBehaviour
 		GetComponent<Collider> ().enabled = false;
 		LeanTween.moveLocalY (gameObject, 
 			transforms.y,
-			Vector2.Distance (transforms, gameObject.transform.position) / 5f
+			Vector2.Distance (transforms, gameObject.transform.localPosition) / 5f
 		).setOnComplete (() => {
 			AudioSource.PlayClipAtPoint (gameManager.sndTick, Vector3.zero);
 			GetComponent<Collider> ().enabled = true;

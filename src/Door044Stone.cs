@@ -17,6 +17,7 @@ public class Door044Stone : MonoBehaviour
 			if(activeItem!=null && activeItem.name.Equals("Axe")){
 				controller.tutorialAnimator.SetInteger("State",0);
 				AudioSource.PlayClipAtPoint(gameManager.sndBlow,Vector3.zero);
+				this.collider.enabled = false;
 				LeanTween.alpha(this.gameObject,0f,0.5f).setOnComplete(()=>{				
 					this.gameObject.SetActive(false);
 					Check();

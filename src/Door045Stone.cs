@@ -23,7 +23,7 @@ public class Door045Stone : MonoBehaviour
 		isActive = false;
 		
 		this.collider.enabled = false;
-		LeanTween.moveLocalY(this.gameObject,transforms.y,Vector2.Distance(transforms,this.gameObject.transform.position)/5f).setOnComplete(()=>{
+		LeanTween.moveLocalY(this.gameObject,transforms.y,Vector2.Distance(transforms,this.gameObject.transform.localPosition)/5f).setOnComplete(()=>{
 			AudioSource.PlayClipAtPoint(gameManager.sndTick,Vector3.zero);
 			this.collider.enabled = true;
 		});

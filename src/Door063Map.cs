@@ -27,7 +27,7 @@ public class Door063Map : MonoBehaviour {
         LeanTween.moveLocal(gameObject, new Vector3(1.26f, -0.23f, -3), 0.5f);
         AudioSource.PlayClipAtPoint(gameManager.sndPushToInventory, Vector3.zero);
         LeanTween.scale(gameObject, Vector3.zero, 0.5f).setOnComplete(() => {
-            gameObject.SetActive(true);
+            gameObject.SetActive(false);
             OpenThisDoor();
         });
         mapItem.SetActive(false);

@@ -34,7 +34,7 @@ public class Door066Helicopter : MonoBehaviour
 		StartEngine();
 		if (switcher >= 5)
 		{
-			switcher = 1;
+			switcher = 0;
 		}
 	}
 }
