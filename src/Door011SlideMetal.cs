@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Door011SlideMetal : tk2dUIBaseItemControl
@@ -22,8 +21,8 @@ public class Door011SlideMetal : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnDown += new Action(this.ButtonDown);
-			this.uiItem.OnRelease += new Action(this.ButtonRelease);
+			this.uiItem.OnDown += this.ButtonDown;
+			this.uiItem.OnRelease += this.ButtonRelease;
 		}
 	}
 
@@ -31,14 +30,14 @@ public class Door011SlideMetal : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnDown -= new Action(this.ButtonDown);
-			this.uiItem.OnRelease -= new Action(this.ButtonRelease);
+			this.uiItem.OnDown -= this.ButtonDown;
+			this.uiItem.OnRelease -= this.ButtonRelease;
 		}
 		if (this.isBtnActive)
 		{
 			if (tk2dUIManager.Instance__NoCreate != null)
 			{
-				tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+				tk2dUIManager.Instance.OnInputUpdate -= this.UpdateBtnPosition;
 			}
 			this.isBtnActive = false;
 		}
@@ -80,7 +79,7 @@ public class Door011SlideMetal : tk2dUIBaseItemControl
 	{
 		if (!this.isBtnActive)
 		{
-			tk2dUIManager.Instance.OnInputUpdate += new Action(this.UpdateBtnPosition);
+			tk2dUIManager.Instance.OnInputUpdate += this.UpdateBtnPosition;
 		}
 		this.isBtnActive = true;
 		this.offset = Vector3.zero;
@@ -92,7 +91,7 @@ public class Door011SlideMetal : tk2dUIBaseItemControl
 	{
 		if (this.isBtnActive)
 		{
-			tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+			tk2dUIManager.Instance.OnInputUpdate -= this.UpdateBtnPosition;
 		}
 		this.isBtnActive = false;
 	}

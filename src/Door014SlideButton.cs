@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Door014SlideButton : tk2dUIBaseItemControl
@@ -25,8 +24,8 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnDown += new Action(this.ButtonDown);
-			this.uiItem.OnRelease += new Action(this.ButtonRelease);
+			this.uiItem.OnDown += this.ButtonDown;
+			this.uiItem.OnRelease += this.ButtonRelease;
 		}
 	}
 
@@ -34,14 +33,14 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnDown -= new Action(this.ButtonDown);
-			this.uiItem.OnRelease -= new Action(this.ButtonRelease);
+			this.uiItem.OnDown -= this.ButtonDown;
+			this.uiItem.OnRelease -= this.ButtonRelease;
 		}
 		if (this.isBtnActive)
 		{
 			if (tk2dUIManager.Instance__NoCreate != null)
 			{
-				tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+				tk2dUIManager.Instance.OnInputUpdate -= this.UpdateBtnPosition;
 			}
 			this.isBtnActive = false;
 		}
@@ -88,7 +87,7 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 	{
 		if (!this.isBtnActive)
 		{
-			tk2dUIManager.Instance.OnInputUpdate += new Action(this.UpdateBtnPosition);
+			tk2dUIManager.Instance.OnInputUpdate += this.UpdateBtnPosition;
 		}
 		this.isBtnActive = true;
 		this.offset = Vector3.zero;
@@ -100,7 +99,7 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 	{
 		if (this.isBtnActive)
 		{
-			tk2dUIManager.Instance.OnInputUpdate -= new Action(this.UpdateBtnPosition);
+			tk2dUIManager.Instance.OnInputUpdate -= this.UpdateBtnPosition;
 		}
 		this.isBtnActive = false;
 	}

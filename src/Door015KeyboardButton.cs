@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Door015KeyboardButton : tk2dUIBaseItemControl
@@ -16,7 +15,7 @@ public class Door015KeyboardButton : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnClick += new Action(this.Clicked);
+			this.uiItem.OnClick += this.Clicked;
 		}
 	}
 
@@ -24,7 +23,7 @@ public class Door015KeyboardButton : tk2dUIBaseItemControl
 	{
 		if (this.uiItem)
 		{
-			this.uiItem.OnClick -= new Action(this.Clicked);
+			this.uiItem.OnClick -= this.Clicked;
 		}
 	}
 

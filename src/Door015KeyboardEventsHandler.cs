@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Door015KeyboardEventsHandler : MonoBehaviour
@@ -15,7 +14,7 @@ public class Door015KeyboardEventsHandler : MonoBehaviour
 	{
 		if (this.keyboardController)
 		{
-			this.keyboardController.OnValidValueEntered += new Action(this.ValidValueEntered);
+			this.keyboardController.OnValidValueEntered += this.ValidValueEntered;
 		}
 	}
 
@@ -23,7 +22,7 @@ public class Door015KeyboardEventsHandler : MonoBehaviour
 	{
 		if (this.keyboardController)
 		{
-			this.keyboardController.OnValidValueEntered -= new Action(this.ValidValueEntered);
+			this.keyboardController.OnValidValueEntered -= this.ValidValueEntered;
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Door056Nozzle : tk2dUIBaseItemControl {
@@ -22,15 +21,15 @@ public class Door056Nozzle : tk2dUIBaseItemControl {
 	
 	void  OnEnable() {
 		if( uiItem ) {
-			uiItem.OnDown += new System.Action(ButtonDown); 
-			uiItem.OnRelease += new System.Action(ButtonRelease); 
+			uiItem.OnDown += ButtonDown; 
+			uiItem.OnRelease += ButtonRelease; 
 		}
 	}
 	
 	void  OnDisable() {
 		if( uiItem ) {
-			uiItem.OnDown -= new System.Action(ButtonDown); 
-			uiItem.OnRelease -= new System.Action(ButtonRelease); 
+			uiItem.OnDown -= ButtonDown; 
+			uiItem.OnRelease -= ButtonRelease; 
 		}
 		
 		if( isBtnActive )

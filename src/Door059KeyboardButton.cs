@@ -15,13 +15,13 @@ public class Door059KeyboardButton : tk2dUIBaseItemControl {
 	
 	void  OnEnable() {
 		if( uiItem ) {
-			uiItem.OnClick += new System.Action(Clicked); 
+			uiItem.OnClick += Clicked; 
 		}
 	}
 	
 	void  OnDisable() {
 		if( uiItem ) {
-			uiItem.OnClick -= new System.Action(Clicked);
+			uiItem.OnClick -= Clicked;
 		}
 	}
 

@@ -15,14 +15,14 @@ public class Door059KeyboardEventsHandler : MonoBehaviour
     {
         if (keyboardController)
         {
-            keyboardController.OnValidValueEntered += new System.Action(ValidValueEntered);
+            keyboardController.OnValidValueEntered += ValidValueEntered;
         }
     }
     void  OnDisable()
     {
         if (keyboardController)
         {
-            keyboardController.OnValidValueEntered -= new System.Action(ValidValueEntered);
+            keyboardController.OnValidValueEntered -= ValidValueEntered;
         }
     }
 

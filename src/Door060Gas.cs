@@ -27,15 +27,15 @@ public class Door060Gas : tk2dUIBaseItemControl {
 	
 	void  OnEnable() {
 		if( uiItem ) {
-			uiItem.OnDown += new System.Action(ButtonDown); 
-			uiItem.OnRelease += new System.Action(ButtonRelease); 
+			uiItem.OnDown += ButtonDown; 
+			uiItem.OnRelease += ButtonRelease; 
 		}
 	}
 	
 	void  OnDisable() {
 		if( uiItem ) {
-			uiItem.OnDown -= new System.Action(ButtonDown); 
-			uiItem.OnRelease -= new System.Action(ButtonRelease); 
+			uiItem.OnDown -= ButtonDown; 
+			uiItem.OnRelease -= ButtonRelease; 
 		}
 		
 		if( isBtnActive )
