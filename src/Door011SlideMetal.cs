@@ -8,10 +8,6 @@ public class Door011SlideMetal : tk2dUIBaseItemControl
 	public RoomController controller;
 	private Vector3 offset = Vector3.zero;
 
-	public Door011SlideMetal()
-	{
-	}
-
 	private void Start()
 	{
 		this.gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

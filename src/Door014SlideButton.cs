@@ -11,10 +11,6 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 	public GameObject type;
 	private Vector3 offset = Vector3.zero;
 
-	public Door014SlideButton()
-	{
-	}
-
 	private void Start()
 	{
 		this.gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

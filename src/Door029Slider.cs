@@ -4,8 +4,6 @@ public class Door029Slider : MonoBehaviour {
 
 
     private GameManager gameManager;
-    public Door029Slider() {
-    }
 
     private void Start()
     {

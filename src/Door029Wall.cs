@@ -9,9 +9,6 @@ public class Door029Wall : MonoBehaviour {
     public GameObject slider;
     private bool isUsed;
 
-    public Door029Wall() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -5,8 +5,6 @@ public class Door030Cap : MonoBehaviour {
     private GameManager gameManager;
     public RoomController controller;
     public GameObject handlerItem;
-    public Door030Cap() {
-    }
 
     void Start()
     {

@@ -5,9 +5,6 @@ public class Door030Door : MonoBehaviour {
     public float border;
     public Door030MoveHandler handlerController;
 
-    public Door030Door() {
-    }
-
     void Update()
     {
         if (name.Equals("LeftDoor"))

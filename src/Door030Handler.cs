@@ -5,9 +5,6 @@ public class Door030Handler : MonoBehaviour {
     public RoomController controller;
     private GameManager gameManager;
 
-    public Door030Handler() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class Door030HandlerItem : MonoBehaviour {
 
-    public Door030HandlerItem() {
-    }
-
     public void OnUp()
     {
         gameObject.GetComponent<tk2dSprite>().SetSprite("hand_invent");

@@ -6,9 +6,6 @@ public class Door030Helmet : MonoBehaviour {
     public RoomController controller;
     public GameObject cap;
 
-    public Door030Helmet() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

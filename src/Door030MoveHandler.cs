@@ -12,9 +12,6 @@ public class Door030MoveHandler : MonoBehaviour {
     public GameObject rightDoor;
     private float prePos;
 
-    public Door030MoveHandler() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

@@ -6,9 +6,6 @@ public class Door032Board : MonoBehaviour {
     private GameManager gameManager;
     public Door032controller doorController;
 
-    public Door032Board() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();

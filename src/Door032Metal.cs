@@ -7,9 +7,6 @@ public class Door032Metal : MonoBehaviour {
     public GameObject stickMetalItem;
     public GameObject rope;
 
-    public Door032Metal() {
-    }
-
     void Start()
     {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
