@@ -17,7 +17,7 @@ public class Door010Tiger : MonoBehaviour
 
 	public void Tiger()
 	{
-		if (this.gameManager.GetDoorState() == 0)
+		if (this.gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = this.gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null && activeItem.name.Equals("TorchFire"))

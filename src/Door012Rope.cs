@@ -13,7 +13,7 @@ public class Door012Rope : MonoBehaviour
 
 	public void Cut()
 	{
-		if (this.gameManager.GetDoorState() == 0)
+		if (this.gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = this.gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null && activeItem.name.Equals("Knife"))

@@ -12,7 +12,7 @@ public class Door014Button : MonoBehaviour
 
 	public void AddedButton()
 	{
-		if (this.gameManager.GetDoorState() == 0)
+		if (this.gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = this.gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null && activeItem.name.Equals("ButtonItem"))

@@ -14,7 +14,7 @@ public class Door014Fuse : MonoBehaviour
 
 	public void MakeFuse()
 	{
-		if (this.gameManager.GetDoorState() == 0)
+		if (this.gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = this.gameManager.GetInventoryController().GetActiveItem();
 			if (activeItem != null && activeItem.name.Equals("Tape"))

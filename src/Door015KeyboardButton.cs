@@ -29,7 +29,7 @@ public class Door015KeyboardButton : tk2dUIBaseItemControl
 
 	public void Clicked()
 	{
-		if (this.gameManager.GetDoorState() == 0)
+		if (this.gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			AudioSource.PlayClipAtPoint(this.gameManager.sndBeep2, Vector3.zero);
 			this.keyboardController.ToggleKeyboard();

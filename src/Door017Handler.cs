@@ -32,7 +32,7 @@ public class Door017Handler : MonoBehaviour
 		isUsed = false;
 		i = 0f;
 		
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			bg2.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		}
@@ -66,7 +66,7 @@ public class Door017Handler : MonoBehaviour
 
 	private void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			controller.tutorialAnimator.SetInteger("State", 0);
 

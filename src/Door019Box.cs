@@ -15,7 +15,7 @@ public class Door019Box : MonoBehaviour
 
 	public void CrashBox()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.name.Equals("Axe"))

@@ -16,7 +16,7 @@ public class Door019Rocks : MonoBehaviour
 
 	public void MakeDynamite()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.name.Equals("DynamiteItem"))

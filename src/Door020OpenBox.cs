@@ -15,7 +15,7 @@ public class Door020OpenBox : MonoBehaviour
 
 	public void OpenBox()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.name.Equals("Stone"))

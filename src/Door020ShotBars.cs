@@ -17,7 +17,7 @@ public class Door020ShotBars : MonoBehaviour
 
 	public void ShotForBars()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.name.Equals("Rocket"))

@@ -13,7 +13,7 @@ public class Door021OpenThisDoor : MonoBehaviour
 
 	public void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null && item.name.Equals("Scrap"))

@@ -16,7 +16,7 @@ public class Door022Box : MonoBehaviour
 
 	public void TouchBox ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			PickedItem item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.name.Equals ("Hummer")) {
 				AudioSource.PlayClipAtPoint (gameManager.sndBlow, Vector3.zero);

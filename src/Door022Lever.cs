@@ -14,7 +14,7 @@ public class Door022Lever : MonoBehaviour
 
 	public void TouchLever ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			PickedItem item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.name.Equals ("Lever")) {
 				AudioSource.PlayClipAtPoint (gameManager.sndTouch, Vector3.zero);

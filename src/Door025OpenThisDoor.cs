@@ -14,7 +14,7 @@ public class Door025OpenThisDoor : MonoBehaviour
 
 	public void OpenThisDoor ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			PickedItem item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.name.Equals ("Stand")) {
 				controller.tutorialAnimator.SetInteger ("State", 0);

@@ -18,7 +18,7 @@ public class Door025Tors : MonoBehaviour
 
 	public void AddedItems ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			PickedItem item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.name.Equals ("LeftFootItem")) {
 				AudioSource.PlayClipAtPoint (gameManager.sndTick, Vector3.zero);

@@ -28,7 +28,7 @@ public class Door028KeyboardButton : tk2dUIBaseItemControl
 
 	public void Clicked ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			AudioSource.PlayClipAtPoint (gameManager.sndBeep2, Vector3.zero);
 			keyboardController.ToggleKeyboard ();
 		}

@@ -14,7 +14,7 @@ public class Door028OpenThisDoor : MonoBehaviour
 
 	public void OpenThisDoor ()
 	{
-		if (gameManager.GetDoorState () == 0) {
+		if (gameManager.GetDoorState () == GameManager.DoorState.Static) {
 			PickedItem item = gameManager.GetInventoryController ().GetActiveItem ();
 			if (item != null && item.name.Equals ("Card")) {
 				gameManager.GetInventoryController ().GetActiveCell ().ExtractItem (true);

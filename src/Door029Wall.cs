@@ -16,7 +16,7 @@ public class Door029Wall : MonoBehaviour {
 
     public void OpenWall()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
 
             PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();

@@ -12,7 +12,7 @@ public class Door030Handler : MonoBehaviour {
 
     public void AddedHandler()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
             if (itemName != null && itemName.name.Equals("HandlerItem"))

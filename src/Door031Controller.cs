@@ -16,7 +16,7 @@ public class Door031Controller : MonoBehaviour {
 
     public void OpenDoor()
     {
-        if (lamps[0].GetComponent<tk2dSprite>().spriteId == 0 && lamps[1].GetComponent<tk2dSprite>().spriteId == 0 && lamps[2].GetComponent<tk2dSprite>().spriteId == 0 && lamps[3].GetComponent<tk2dSprite>().spriteId == 0 && lamps[4].GetComponent<tk2dSprite>().spriteId == 0 && lamps[5].GetComponent<tk2dSprite>().spriteId == 0 && gameManager.GetDoorState() == 0)
+        if (lamps[0].GetComponent<tk2dSprite>().spriteId == 0 && lamps[1].GetComponent<tk2dSprite>().spriteId == 0 && lamps[2].GetComponent<tk2dSprite>().spriteId == 0 && lamps[3].GetComponent<tk2dSprite>().spriteId == 0 && lamps[4].GetComponent<tk2dSprite>().spriteId == 0 && lamps[5].GetComponent<tk2dSprite>().spriteId == 0 && gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             controller.tutorialAnimator.SetInteger("State", 0);
             GetComponent<RoomController>().OpenDoor();

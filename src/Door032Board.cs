@@ -13,7 +13,7 @@ public class Door032Board : MonoBehaviour {
 
     public void DeleteBoard()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
             if (itemName != null && itemName.name.Equals("StickFullItem"))

@@ -14,7 +14,7 @@ public class Door032Metal : MonoBehaviour {
 
     public void AddedMetalStick()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
             if (itemName != null && itemName.name.Equals("StickItem"))

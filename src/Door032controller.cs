@@ -35,7 +35,7 @@ public class Door032controller : MonoBehaviour {
     void OpenThisDoor()
     {
 
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
             controller.tutorialAnimator.SetInteger("State", 0);

@@ -29,7 +29,7 @@ public class Door033SlideDoor : MonoBehaviour {
             return;
         }
 
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
 
             PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();

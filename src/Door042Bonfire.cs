@@ -13,7 +13,7 @@ public class Door042Bonfire : MonoBehaviour
 	}
 	
 	public void AddedStick(){
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if(activeItem!=null && activeItem.name.Equals("Stick1Item"))

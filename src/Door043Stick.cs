@@ -109,7 +109,7 @@ public class Door043Stick : tk2dUIBaseItemControl
 
 	public void ButtonDown()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if((activeItem!=null && activeItem.name.Equals("StickItem"))||(stick.activeSelf)){

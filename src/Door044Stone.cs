@@ -11,7 +11,7 @@ public class Door044Stone : MonoBehaviour
 	}
 	
 	public void HitStone(){
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if(activeItem!=null && activeItem.name.Equals("Axe")){

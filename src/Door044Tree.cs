@@ -11,7 +11,7 @@ public class Door044Tree : MonoBehaviour
 	}
 	
 	public void HitTree(){
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item!=null && item.name.Equals("Axe")){

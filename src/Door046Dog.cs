@@ -13,7 +13,7 @@ public class Door046Dog : MonoBehaviour
 	
 	
 	public void HideDog(){
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if(activeItem!=null && activeItem.name.Equals("ClothItem")){

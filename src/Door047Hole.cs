@@ -11,7 +11,7 @@ public class Door047Hole : MonoBehaviour
 	}
 	
 	public void HitHole(){
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()==GameManager.DoorState.Static)
 		{
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if(activeItem!=null && activeItem.name.Equals("HummerItem")){

@@ -15,7 +15,7 @@ public class Door055Dogs : MonoBehaviour {
 	}
 
 	public void AddedPlate () {
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem != null && activeItem.name.Equals( "PlateItem" ) ) {
 				gameManager.GetInventoryController().GetActiveCell().ExtractItem( true );

@@ -10,7 +10,7 @@ public class Door055Jar : MonoBehaviour {
 	}
 
 	public void OpenJar () {
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem == null ) return;
 			if( activeItem.name.Equals( "Knife" ) ) {

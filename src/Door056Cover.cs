@@ -23,7 +23,7 @@ public class Door056Cover : MonoBehaviour {
 			return;
 		}
 
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem != null && activeItem.name.Equals( "CorkItem" ) && light.GetComponent<tk2dSprite>().color.r == 0 ) {
 				gameManager.GetInventoryController().GetActiveCell().ExtractItem( true );

@@ -15,7 +15,7 @@ public class Door057Jack : MonoBehaviour {
 	}
 
 	public void PressJack () {
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem != null && activeItem.name.Equals( "JackItem" ) ) {
 				gameManager.GetInventoryController().GetActiveCell().ExtractItem( true );

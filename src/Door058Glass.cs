@@ -10,7 +10,7 @@ public class Door058Glass : MonoBehaviour {
 	}
 
 	public void CrashGlass () {
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem != null ) {
 				if( activeItem.name.Equals( "Bug" ) ) {

@@ -12,7 +12,7 @@ public class Door058OpenCarDoor : MonoBehaviour {
 	}
 
 	public void OpenCarDoor () {
-		if( gameManager.GetDoorState() == 0 ) {
+		if( gameManager.GetDoorState() == GameManager.DoorState.Static ) {
 			PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 			if( activeItem != null ) {
 				if( activeItem.name.Equals( "Scrap" ) ) {

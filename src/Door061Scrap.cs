@@ -93,7 +93,7 @@ public class Door061Scrap : tk2dUIBaseItemControl {
     }
 
     public void AddedScrap() {
-        if (gameManager.GetDoorState() == 0 && !scrap.activeSelf) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static && !scrap.activeSelf) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("ScrapItem")) {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -11,7 +11,7 @@ public class Door061Stool : MonoBehaviour {
     }
 
     public void AddedStool() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("StoolItem")) {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

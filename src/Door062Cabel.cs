@@ -20,7 +20,7 @@ public class Door062Cabel : MonoBehaviour {
     }
 
     public void OnDown() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 
             if (item != null && item.name.Equals("Cabel")) {

@@ -15,7 +15,7 @@ public class Door062Lamp : MonoBehaviour {
     }
 
     public void ClickLamp() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 
             if (item != null && item.name.Equals("Knife") && !light.activeSelf && !switcher.isActive && gameObject.renderer.enabled) {

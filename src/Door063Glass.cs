@@ -10,7 +10,7 @@ public class Door063Glass : MonoBehaviour {
     }
 
     public void PressGlass() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("Water")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndClick2, Vector3.zero);

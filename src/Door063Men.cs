@@ -13,7 +13,7 @@ public class Door063Men : MonoBehaviour {
     }
 
     public void TakeWater() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("Glass")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndMenHmm, Vector3.zero);

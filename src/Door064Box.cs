@@ -13,7 +13,7 @@ public class Door064Box : MonoBehaviour {
     }
 
     public void OpenBox() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("AxeItem")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndBlow, Vector3.zero);

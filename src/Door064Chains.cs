@@ -11,7 +11,7 @@ public class Door064Chains : MonoBehaviour {
     }
 
     public void RemoveChaines() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("Tools")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndTouch, Vector3.zero);

@@ -12,7 +12,7 @@ public class Door064Glass : MonoBehaviour {
     }
 
     public void CrashGlass() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == GameManager.DoorState.Static) {
             PickedItem item = gameManager.GetInventoryController().GetActiveItem();
             if (item != null && item.name.Equals("Bit")) {
                 AudioSource.PlayClipAtPoint(gameManager.sndGlass, Vector3.zero);

@@ -13,7 +13,7 @@ public class Door065MopCollider : MonoBehaviour
 	
 	public void ShowMop ()
     {
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (pickedItem != null)

@@ -48,7 +48,7 @@ public class Door066Door : MonoBehaviour
         });
 		LeanTween.scale(helicopter, new Vector3(0.5f, 0.5f, 0.5f), 1.5f);
 		gameManager.CallOnDoorOpened();
-		if (gameManager.GetDoorState() == 2)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Opened)
 		{
 			gameManager.GoToNextRoom();
 			controller.HideObjects();

@@ -14,7 +14,7 @@ public class Door069Bridge : MonoBehaviour
 
 	public void ClickBridge()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
             PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (pickedItem != null)
