@@ -45,7 +45,7 @@ public class Door017Handler : MonoBehaviour
 			prePos = transform.localEulerAngles.z;
 			mousePosition = Input.mousePosition;
 			mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
-			angle = Vector2.Angle(Vector2.right, (Vector2)mousePosition - (Vector2)transform.position);
+			angle = Vector2.Angle(Vector2.right, mousePosition - transform.position);
 		    transform.eulerAngles = new Vector3(0f, 0f, 
 				transform.position.y < mousePosition.y ? angle + 85f : -angle + 85f);
 

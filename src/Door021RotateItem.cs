@@ -80,7 +80,7 @@ public class Door021RotateItem : tk2dUIBaseItemControl
     //-----------------------------------------------------------------
     private Vector3 CalculateNewPos()
     {
-        Vector3 touchPos = (Vector3)uiItem.Touch.position;
+        Vector3 touchPos = uiItem.Touch.position;
         Camera cam = tk2dUIManager.Instance.GetUICameraForControl(this.gameObject);
         Vector3 newPos = 
 			cam.ScreenToWorldPoint(new Vector3(touchPos.z, 

@@ -58,7 +58,7 @@ public class Door030MoveHandler : MonoBehaviour {
             prePos = transform.localEulerAngles.z;
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
-            angle = Vector2.Angle(Vector2.right, (Vector2)(mousePosition - transform.position));
+            angle = Vector2.Angle(Vector2.right, mousePosition - transform.position);
             transform.eulerAngles = new Vector3(0, 0, transform.position.y < mousePosition.y ? angle + 90 : -angle + 90);
 
             if (prePos < transform.localEulerAngles.z)

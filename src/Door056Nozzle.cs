@@ -59,7 +59,7 @@ public class Door056Nozzle : tk2dUIBaseItemControl {
 			transform.localPosition = new Vector3( transform.localPosition.x, -2f, transform.localPosition.z );
 		}
 
-		if( Vector2.Distance((Vector2)cork.transform.localPosition, (Vector2)gameObject.transform.localPosition) < 0.3f ) {
+		if( Vector2.Distance(cork.transform.localPosition, gameObject.transform.localPosition) < 0.3f ) {
 			ButtonRelease();
 			controller.tutorialAnimator.SetInteger("State", 0);
 			AudioSource.PlayClipAtPoint( gameManager.sndSnake, Vector3.zero );
@@ -77,7 +77,7 @@ public class Door056Nozzle : tk2dUIBaseItemControl {
 		corkItem.GetComponent<PickedItem>().stateOnSelect = 1;
 		corkItem.GetComponent<PickedItem>().stateOnDeselect = 2;
 		corkItem.GetComponent<PickedItem>().stateOnPickup = 2;
-		LeanTween.moveLocal( gameObject, (Vector2)new Vector2(-2.5f, -1.5f), 1f )
+		LeanTween.moveLocal( gameObject, new Vector2(-2.5f, -1.5f), 1f )
 				 .setOnComplete( () => {  
 									controller.tutorialAnimator.SetInteger("State", 2);
 									} );

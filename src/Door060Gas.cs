@@ -65,7 +65,7 @@ public class Door060Gas : tk2dUIBaseItemControl {
 			transform.localPosition = new Vector3( transform.localPosition.x, -1.8f, transform.localPosition.z );
 		}
 		if( bolt1.activeSelf ) {
-			if( Vector2.Distance((Vector2)bolt1.transform.position, (Vector2)gameObject.transform.position) < 0.5f ) {
+			if( Vector2.Distance(bolt1.transform.position, gameObject.transform.position) < 0.5f ) {
 				if( !isActiveTop ) {
 					isActiveTop = true;
 					AudioSource.PlayClipAtPoint( gameManager.sndBeep, Vector3.zero);
@@ -82,7 +82,7 @@ public class Door060Gas : tk2dUIBaseItemControl {
 			}
 		}
 		if( bolt2.activeSelf ) {
-			if( Vector2.Distance((Vector2)bolt2.transform.position, (Vector2)gameObject.transform.position) < 0.5f ) {
+			if( Vector2.Distance(bolt2.transform.position, gameObject.transform.position) < 0.5f ) {
 				if( !isActiveBottom ) {
 					isActiveBottom = true;
 					AudioSource.PlayClipAtPoint( gameManager.sndBeep, Vector3.zero);
