@@ -44,10 +44,10 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 
 	private void UpdateBtnPosition()
 	{
-		Vector3 a = this.CalculateNewPos();
-		a.x = base.transform.position.x;
-		a.z = base.transform.position.z;
-		base.transform.position = a;
+		Vector3 touchPos = this.CalculateNewPos();
+		touchPos.x = base.transform.position.x;
+		touchPos.z = base.transform.position.z;
+		base.transform.position = touchPos;
 		if (this.uiItem.transform.localPosition.y < -1.8f)
 		{
 			this.uiItem.transform.localPosition = new Vector2(1.48f, -1.8f);
@@ -72,11 +72,11 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 
 	private Vector3 CalculateNewPos()
 	{
-		Vector2 position = this.uiItem.Touch.position;
-		Camera uICameraForControl = tk2dUIManager.Instance.GetUICameraForControl(base.gameObject);
-		Vector3 result = uICameraForControl.ScreenToWorldPoint(new Vector3(position.x, position.y, base.transform.position.z - uICameraForControl.transform.position.z));
-		result.z = base.transform.position.z;
-		return result + this.offset;
+		Vector2 touchPos = this.uiItem.Touch.position;
+		Camera cam = tk2dUIManager.Instance.GetUICameraForControl(base.gameObject);
+		Vector3 newPos = cam.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, base.transform.position.z - cam.transform.position.z));
+		newPos.z = base.transform.position.z;
+		return newPos + this.offset;
 	}
 
 	public void ButtonDown()
@@ -87,8 +87,8 @@ public class Door014SlideButton : tk2dUIBaseItemControl
 		}
 		this.isBtnActive = true;
 		this.offset = Vector3.zero;
-		Vector3 a = this.CalculateNewPos();
-		this.offset = base.transform.position - a;
+		Vector3 touchPos = this.CalculateNewPos();
+		this.offset = base.transform.position - touchPos;
 	}
 
 	public void ButtonRelease()

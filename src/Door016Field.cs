@@ -26,9 +26,9 @@ public class Door016Field : MonoBehaviour
 			LeanTween.moveLocal(this.plase, Vector3.zero, 0.5f);
 			LeanTween.scale(this.plase, new Vector2(1f, 1f), 0.5f).setOnComplete(delegate
 			{
-				foreach (Door016RotatePart door016RotatePart in this.parts)
+				foreach (Door016RotatePart part in this.parts)
 				{
-					door016RotatePart.CheckPosition();
+					part.CheckPosition();
 				}
 			});
 			this.plase.SetActive(true);

@@ -44,10 +44,10 @@ public class Door030Box : tk2dUIBaseItemControl {
 
     void UpdateBtnPosition()
     {
-        Vector3 vector3 = CalculateNewPos();
-        vector3.y = transform.position.y;
-        vector3.z = transform.position.z;
-        transform.position = vector3;
+        Vector3 touchPos = CalculateNewPos();
+        touchPos.y = transform.position.y;
+        touchPos.z = transform.position.z;
+        transform.position = touchPos;
         if (uiItem.transform.localPosition.x > 1.6f)
         {
             uiItem.transform.localPosition = new Vector3(1.6f, -2.4f, -3);
@@ -72,11 +72,11 @@ public class Door030Box : tk2dUIBaseItemControl {
         Vector2 touchPos = uiItem.Touch.position;
         Camera myCamera = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
 
-        Vector3 vector3 = myCamera.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, transform.position.z - myCamera.transform.position.z));
-        vector3.z = transform.position.z;
-        vector3 += offset;
+        Vector3 newPos = myCamera.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, transform.position.z - myCamera.transform.position.z));
+        newPos.z = transform.position.z;
+        newPos += offset;
 
-        return vector3;
+        return newPos;
     }
 
     public void ButtonDown()
@@ -87,8 +87,8 @@ public class Door030Box : tk2dUIBaseItemControl {
         }
         isBtnActive = true;
         offset = Vector3.zero;
-        Vector3 vector3 = CalculateNewPos();
-        offset = transform.position - vector3;
+        Vector3 touchPos = CalculateNewPos();
+        offset = transform.position - touchPos;
     }
 
     public void ButtonRelease()
