@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Door026Box : MonoBehaviour
 {
-	Vector2 transforms;
+	Vector2 startPos;
 	GameManager gameManager;
 
 	// Use this for initialization
 	void Start ()
 	{
 		gameManager = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager> ();
-		transforms = gameObject.transform.localPosition;
+		startPos = gameObject.transform.localPosition;
 	}
 
 	public void OnDown ()
@@ -21,8 +21,8 @@ public class Door026Box : MonoBehaviour
 	{
 		GetComponent<Collider> ().enabled = false;
 		LeanTween.moveLocalY (gameObject, 
-			transforms.y,
-			Vector2.Distance (transforms, gameObject.transform.localPosition) / 5f
+			startPos.y,
+			Vector2.Distance (startPos, gameObject.transform.localPosition) / 5f
 		).setOnComplete (() => {
 			AudioSource.PlayClipAtPoint (gameManager.sndTick, Vector3.zero);
 			GetComponent<Collider> ().enabled = true;

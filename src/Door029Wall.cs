@@ -19,8 +19,8 @@ public class Door029Wall : MonoBehaviour {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
 
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("Tool"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("Tool"))
             {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                 AudioSource.PlayClipAtPoint(gameManager.sndTick, Vector3.zero);

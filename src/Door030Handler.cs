@@ -14,8 +14,8 @@ public class Door030Handler : MonoBehaviour {
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("HandlerItem"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("HandlerItem"))
             {
                 controller.tutorialAnimator.SetInteger("State", 6);
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -15,8 +15,8 @@ public class Door032Board : MonoBehaviour {
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("StickFullItem"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("StickFullItem"))
             {
                 controller.tutorialAnimator.SetInteger("State", 0);
                 AudioSource.PlayClipAtPoint(gameManager.sndBlow, Vector3.zero);

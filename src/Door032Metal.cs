@@ -16,8 +16,8 @@ public class Door032Metal : MonoBehaviour {
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("StickItem"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("StickItem"))
             {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                 AudioSource.PlayClipAtPoint(gameManager.sndMagic, Vector3.zero);

@@ -15,8 +15,8 @@ public class Door032Rope : MonoBehaviour {
     {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("Rope"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("Rope"))
             {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                 AudioSource.PlayClipAtPoint(gameManager.sndMagic, Vector3.zero);

@@ -32,8 +32,8 @@ public class Door033SlideDoor : MonoBehaviour {
         if (gameManager.GetDoorState() == GameManager.DoorState.Static)
         {
 
-            PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-            if (itemName != null && itemName.name.Equals("StairsItem"))
+            PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+            if (item != null && item.name.Equals("StairsItem"))
             {
                 controller.tutorialAnimator.SetInteger("State", 0);
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -13,15 +13,15 @@ public class Door034Lamp : MonoBehaviour {
     public void TouchLamp()
     {
 
-        PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-        if (itemName != null && itemName.name.Equals("TorchOil"))
+        PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+        if (item != null && item.name.Equals("TorchOil"))
         {
             controller.tutorialAnimator.SetInteger("State", 2);
             AudioSource.PlayClipAtPoint(gameManager.sndTouch, Vector3.zero);
-            itemName.stateOnSelect = 3;
-            itemName.GetComponent<tk2dSprite>().SetSprite("torch_flamed");
-            itemName.name = "TorchFlamed";
-            itemName.Deselect();
+            item.stateOnSelect = 3;
+            item.GetComponent<tk2dSprite>().SetSprite("torch_flamed");
+            item.name = "TorchFlamed";
+            item.Deselect();
         }
     }
 }

@@ -15,17 +15,17 @@ public class Door034Oil : MonoBehaviour {
     public void TouchOil()
     {
 
-        PickedItem itemName = gameManager.GetInventoryController().GetActiveItem();
-        if (itemName != null && itemName.name.Equals("TorchItem"))
+        PickedItem item = gameManager.GetInventoryController().GetActiveItem();
+        if (item != null && item.name.Equals("TorchItem"))
         {
             controller.tutorialAnimator.SetInteger("State", 2);
             AudioSource.PlayClipAtPoint(gameManager.sndTouch, Vector3.zero);
-            itemName.stateOnSelect = 4;
-            itemName.GetComponent<tk2dSprite>().SetSprite("torch_oil");
-            itemName.name = "TorchOil";
-            itemName.Deselect();
+            item.stateOnSelect = 4;
+            item.GetComponent<tk2dSprite>().SetSprite("torch_oil");
+            item.name = "TorchOil";
+            item.Deselect();
         }
-        else if (itemName != null && itemName.name.Equals("TorchFlamed"))
+        else if (item != null && item.name.Equals("TorchFlamed"))
         {
             gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
             AudioSource.PlayClipAtPoint(gameManager.sndMatches, Vector3.zero);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Door045Stone : MonoBehaviour
 {
-	Vector2 transforms;
+	Vector2 startPos;
 	GameManager gameManager;
 	public RoomController controller;
 	bool isActive, isUsed;
@@ -11,7 +11,7 @@ public class Door045Stone : MonoBehaviour
 	
 	void Start(){
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-		transforms = gameObject.transform.localPosition;
+		startPos = gameObject.transform.localPosition;
 	}
 	
 	public void OnDown(){
@@ -23,7 +23,7 @@ public class Door045Stone : MonoBehaviour
 		isActive = false;
 		
 		this.collider.enabled = false;
-		LeanTween.moveLocalY(this.gameObject,transforms.y,Vector2.Distance(transforms,this.gameObject.transform.localPosition)/5f).setOnComplete(()=>{
+		LeanTween.moveLocalY(this.gameObject,startPos.y,Vector2.Distance(startPos,this.gameObject.transform.localPosition)/5f).setOnComplete(()=>{
 			AudioSource.PlayClipAtPoint(gameManager.sndTick,Vector3.zero);
 			this.collider.enabled = true;
 		});
